@@ -164,6 +164,7 @@ public static class Scenes {
 			var driver = New ("Driver", true, car.transform);
 			driver.tag = "driver";
 			driver.AddComponent<Animation> ();
+			UnityEngine.Camera.main.GetComponent<LookatTarget> ().target = car.transform;
 		}
 		return car;
 	}

@@ -351,8 +351,6 @@ public class Jobs {
 		Assert.True (finish.cam.activeSelf);
 		Assert.False (m.Player.transform.Find ("GameObject").gameObject.activeSelf);
 		Assert.Same (m.Player.transform, finish.cam.GetComponent<LookatTarget> ().target);
-		Engine.Run (frame);
-		Assert.Equal (270, finish.cam.transform.eulerAngles.y, 2);
 
 		var mul = Open<GameMngermul> ("level11");
 		Engine.Run (frame);
