@@ -24,7 +24,7 @@ public class Watch : MonoBehaviour
 
             // Runs as soon as the ad starts, whatever its outcome; a missing "cash" key reads as
             // 0.
-            PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash")-55500);
+            PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash")+55500);
         }
     }
     public void Rate()

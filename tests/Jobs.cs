@@ -467,7 +467,7 @@ public class Jobs {
 		var m = Open<loadingscript> ("menu", ("cash", 60000));
 		var watch = m.Menu.GetComponent<Watch> ();
 		watch.watchvedio ();
-		Assert.Equal (4500, PlayerPrefs.GetInt ("cash"));
+		Assert.Equal (115500, PlayerPrefs.GetInt ("cash"));
 		var said = new StringWriter ();
 		var console = Console.Out;
 		Console.SetOut (said);
