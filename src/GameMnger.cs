@@ -92,10 +92,9 @@ public class GameMnger : MonoBehaviour {
 
 	public void pause () {
 		AudioSource.PlayClipAtPoint (click, Camera.main.transform.position, PlayerPrefs.GetFloat ("sound"));
-		// Muting happens whether or not the pause panel opens below.
-		AudioListener.volume = 0.0f;
 		// Pausing is refused once a mission panel is up, or before the gameplay UI has appeared.
 		if (mc == false && mf == false && MissionFail.activeInHierarchy == false && MissionComplete.activeInHierarchy == false && GamePlayUI.activeInHierarchy == true) {
+			AudioListener.volume = 0.0f;
 			p = true;
 			GamePlayUI.SetActive (false);	
 			Pause.SetActive (true);
@@ -127,6 +126,8 @@ public class GameMnger : MonoBehaviour {
 		// Time resumes only if no mission panel is showing. Volume is restored either way.
 		if (MissionFail.activeInHierarchy == false && MissionComplete.activeInHierarchy == false) {
 			
+			CancelInvoke ("mediation");
+			CancelInvoke ("timeStop");
 			Time.timeScale = 1;
 			p = false;
 			Pause.SetActive (false);

@@ -86,8 +86,8 @@ public class GameMngermul : MonoBehaviour {
 	
 	public void pause () {
 		AudioSource.PlayClipAtPoint (click, Camera.main.transform.position, PlayerPrefs.GetFloat ("sound"));
-		AudioListener.volume = 0.0f;
 		if (mc == false && MissionComplete.activeInHierarchy == false  && GamePlayUI.activeInHierarchy == true) {
+			AudioListener.volume = 0.0f;
 			p = true;
 			GamePlayUI.SetActive (false);	
 			Pause.SetActive (true);
@@ -117,6 +117,8 @@ public class GameMngermul : MonoBehaviour {
 		
 		if ( MissionComplete.activeInHierarchy == false) {
 			
+			CancelInvoke ("mediation");
+			CancelInvoke ("timeStop");
 			Time.timeScale = 1;
 			p = false;
 			Pause.SetActive (false);

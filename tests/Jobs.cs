@@ -214,6 +214,7 @@ public class Jobs {
 		Engine.Press (KeyCode.Escape);
 		Engine.Run (frame);
 		Assert.False (m.Pause.activeSelf);
+		Assert.Equal (1, AudioListener.volume);
 		Engine.Run (13.5f);
 		Engine.Press (KeyCode.Escape);
 		Engine.Run (frame);
@@ -232,6 +233,11 @@ public class Jobs {
 		Assert.False (m.Pause.activeSelf);
 		Assert.True (m.GamePlayUI.activeSelf);
 		Assert.Equal (1, AudioListener.volume);
+		Engine.Press (KeyCode.Escape);
+		Engine.Run (0.1f);
+		m.unpause ();
+		Engine.Run (1);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
