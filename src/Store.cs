@@ -27,8 +27,7 @@ public class Store : MonoBehaviour {
 		// "music" is found, and is kept alive through later scene loads.
 		if(GameObject.FindGameObjectsWithTag("music").Length == 0)
 		{
-			GameObject go = Instantiate(music, transform.position, Quaternion.identity) as GameObject;
-			DontDestroyOnLoad(go);
+			DontDestroyOnLoad(Instantiate(music, transform.position, Quaternion.identity));
 		}
 		
 		// The index of the car shown, saved from an earlier visit or buy; 0 when nothing is saved.

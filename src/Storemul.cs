@@ -58,8 +58,7 @@ public class Storemul : MonoBehaviour
         // scene loads, coming back to this screen does not stack a second track.
         if (GameObject.FindGameObjectsWithTag("music").Length == 0)
         {
-            GameObject Sound = (GameObject)Instantiate(music, transform.position, Quaternion.identity);
-            DontDestroyOnLoad(Sound);
+            DontDestroyOnLoad(Instantiate(music, transform.position, Quaternion.identity));
         }
 
         // Opens on the last car saved under "currentcar". Navigation updates that key only when
