@@ -9,7 +9,7 @@ public class FinishLinemul : MonoBehaviour {
 	/// <summary>
 	/// Set to true after the first car crosses, so only that car gets the finish camera.
 	/// </summary>
-	private bool ck;
+	private bool crossed;
 	
 	
 	void Awakw () {
@@ -23,18 +23,18 @@ public class FinishLinemul : MonoBehaviour {
 	void OnTriggerEnter(Collider col)
 	{
 		// Tags compare case-sensitively. "Player" and "player1" are the two racers checked here.
-		if(col.gameObject.transform.root.gameObject.tag=="Player" && ck==false)
+		if(col.gameObject.transform.root.gameObject.tag=="Player" && crossed==false)
 		{
             cam.SetActive (true);
             col.gameObject.transform.root.gameObject.transform.Find("GameObject").gameObject.SetActive(false);
-            ck=true;
+            crossed=true;
 			cam.GetComponent<LookatTarget> ().SetTarget (GameObject.FindGameObjectWithTag ("Player").transform);
 		}
-		else if(col.gameObject.transform.root.gameObject.tag=="player1" && ck==false)
+		else if(col.gameObject.transform.root.gameObject.tag=="player1" && crossed==false)
 		{
             cam.SetActive (true);
             col.gameObject.transform.root.gameObject.transform.Find("GameObject").gameObject.SetActive(false);
-            ck=true;
+            crossed=true;
 			cam.GetComponent<LookatTarget> ().SetTarget (GameObject.FindGameObjectWithTag ("player1").transform);
 		}
 	}

@@ -19,7 +19,7 @@ public class GameMnger : MonoBehaviour {
 	public static bool mf;
 	public static bool mc;
 	public static bool p;
-	private bool Pchk;
+	private bool timeStopped;
 	public GameObject leftwall1;
 	public GameObject leftwall2;
 	public lookat lt;
@@ -33,7 +33,7 @@ public class GameMnger : MonoBehaviour {
 	public GameObject skip;
 	public Animation ani;
 	public static int carLevelchecher=0;
-	private bool skpAct;
+	private bool skipHidden;
 	
 
 	void Awake () {
@@ -77,11 +77,11 @@ public class GameMnger : MonoBehaviour {
 	
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Pchk becomes true only in timeStop, 0.5 s after pause (0.2 + 0.3), so Escape cannot
-			// unpause before time has actually stopped.
-			if (p == true && Pchk==true) {
+			// timeStopped becomes true only in timeStop, 0.5 s after pause (0.2 + 0.3), so Escape
+			// cannot unpause before time has actually stopped.
+			if (p == true && timeStopped==true) {
 				unpause ();
-				Pchk = false;
+				timeStopped = false;
 			} else if (p == false) {
 				pause ();
 			}
@@ -115,7 +115,7 @@ public class GameMnger : MonoBehaviour {
 	void timeStop(){
 
 		Time.timeScale = 0;
-		Pchk = true;
+		timeStopped = true;
 		
 	}
 	public void unpause () {
@@ -407,8 +407,8 @@ public class GameMnger : MonoBehaviour {
 		Time.timeScale = 1;
 		Risk.SetActive (false);
 		startCounter.GetComponent<AudioSource> ().UnPause();
-		// skpAct records that chek hid the skip button, and only then is the button shown again.
-		if(skpAct==true)
+		// skipHidden records that chek hid the skip button, and only then is the button shown again.
+		if(skipHidden==true)
 			{
 			skip.SetActive (true);
 
@@ -447,7 +447,7 @@ public class GameMnger : MonoBehaviour {
 			if (skip.activeInHierarchy) {
 				
 				skip.SetActive(false);
-				skpAct=true;				
+				skipHidden=true;				
 				
 			}
 			
@@ -464,7 +464,7 @@ public class GameMnger : MonoBehaviour {
 			if (skip.activeInHierarchy) {
 				
 				skip.SetActive(false);
-				skpAct=true;				
+				skipHidden=true;				
 				
 			}
 			
@@ -480,7 +480,7 @@ public class GameMnger : MonoBehaviour {
 			if (skip.activeInHierarchy) {
 				
 				skip.SetActive(false);
-				skpAct=true;				
+				skipHidden=true;				
 				
 			}
 			
@@ -496,7 +496,7 @@ public class GameMnger : MonoBehaviour {
 			if (skip.activeInHierarchy) {
 				
 				skip.SetActive(false);
-				skpAct=true;				
+				skipHidden=true;				
 				
 			}
 			
@@ -511,7 +511,7 @@ public class GameMnger : MonoBehaviour {
 			if (skip.activeInHierarchy) {
 				
 				skip.SetActive(false);
-				skpAct=true;				
+				skipHidden=true;				
 				
 			}
 			
@@ -526,7 +526,7 @@ public class GameMnger : MonoBehaviour {
 			if (skip.activeInHierarchy) {
 				
 				skip.SetActive(false);
-				skpAct=true;				
+				skipHidden=true;				
 				
 			}
 			
@@ -541,7 +541,7 @@ public class GameMnger : MonoBehaviour {
 			if (skip.activeInHierarchy) {
 				
 				skip.SetActive(false);
-				skpAct=true;				
+				skipHidden=true;				
 				
 			}
 			

@@ -19,7 +19,7 @@ public class GameMngermul : MonoBehaviour {
 	/// These statics are separate from GameMnger's and are reset in Awake.
 	/// </summary>
 	public static bool p;
-	private bool Pchk;
+	private bool timeStopped;
 	public lookatmul lt;
 	public AudioClip click;
 	
@@ -73,9 +73,9 @@ public class GameMngermul : MonoBehaviour {
 
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			if (p == true && Pchk==true) {
+			if (p == true && timeStopped==true) {
 				unpause ();
-				Pchk = false;
+				timeStopped = false;
 			} else if (p == false) {
 				pause ();
 			}
@@ -107,7 +107,7 @@ public class GameMngermul : MonoBehaviour {
 	void timeStop(){
 				
 				Time.timeScale = 0;
-				Pchk = true;
+				timeStopped = true;
 		
 	}
 	public void unpause () {

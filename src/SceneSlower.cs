@@ -9,7 +9,7 @@ public class SceneSlower : MonoBehaviour {
 	bool triggered;
 	bool slower;
 	bool faster;
-	bool chk;
+	bool recovering;
 	public GameMnger GM;
 	RCC_CarControllerV3 rcc;
 
@@ -39,20 +39,20 @@ public class SceneSlower : MonoBehaviour {
 		{
 			Time.timeScale=Mathf.Lerp(Time.timeScale,1,Time.deltaTime*2);
 
-			chk=true;
+			recovering=true;
 
 			rcc.handbrakeInput=1;
 			rcc.brakeInput=1;
 			rcc.gasInput=0;
 		}
 
-		// chk keeps this from firing before recovery starts, since timeScale is already 1 when
-		// nothing has triggered.
-		if(Time.timeScale<1 && Time.timeScale>0.95f && chk)
+		// recovering keeps this from firing before recovery starts, since timeScale is already 1
+		// when nothing has triggered.
+		if(Time.timeScale<1 && Time.timeScale>0.95f && recovering)
 		{
 			faster=false;
 			Time.timeScale=1;
-			chk=false;
+			recovering=false;
 			GM.MissionFailed2();
 		}
 
