@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
-using static Jobs;
+using static Features;
 
 /// <summary>
-/// The rules that the jobs rest on, where a slip would break a job.
+/// The rules that the features rest on, where a slip would break one.
 /// </summary>
 public class Rules {
 

@@ -7,9 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, each from a fresh start of the game through the example's scenes.
+/// One test a feature of the game, each from a fresh start of the game through the example's scenes.
 /// </summary>
-public class Jobs {
+public class Features {
 	const float frame = Engine.frame;
 
 	/// <summary>
