@@ -407,7 +407,8 @@ public class GameMnger : MonoBehaviour {
 		Time.timeScale = 1;
 		Risk.SetActive (false);
 		startCounter.GetComponent<AudioSource> ().UnPause();
-		// skipHidden records that chek hid the skip button, and only then is the button shown again.
+		// skipHidden records that chek hid the skip button, and only then is the button shown
+		// again.
 		if(skipHidden==true)
 			{
 			skip.SetActive (true);
